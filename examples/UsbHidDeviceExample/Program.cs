@@ -19,13 +19,11 @@ namespace UsbHidDeviceExample
 
 		public static void Main()
 		{
-			EventHandler<HidButtonInputEventArgs> buttonInputReceived = OnButtonInput;
-			EventHandler<HidValueArrayInputEventArgs> valueArrayInputReceived = OnValueInput;
 			var hookSwitch = new ButtonUsage { ReportId = 2, UsagePage = 0x0B, Usage = 0x20, IsAbsolute = true };
-			buttonInputReceived(null, new HidButtonInputEventArgs { MainUsagePage = 0x0B, UsageInfo = hookSwitch, Value = true });
-			buttonInputReceived(null, new HidButtonInputEventArgs { MainUsagePage = 0x0B, UsageInfo = hookSwitch, Value = false });
+			OnButtonInput(null, new HidButtonInputEventArgs { MainUsagePage = 0x0B, UsageInfo = hookSwitch, Value = true });
+			OnButtonInput(null, new HidButtonInputEventArgs { MainUsagePage = 0x0B, UsageInfo = hookSwitch, Value = false });
 			var volume = new ValueUsage { ReportId = 1, UsageType = UsageType.UsageValue, UsagePage = 0x0C, Usage = 0xE0, ValueBytes = 1 };
-			valueArrayInputReceived(null, new HidValueArrayInputEventArgs { MainUsagePage = 0x0C, UsageInfo = volume, Value = new byte[] { 0x05 } });
+			OnValueInput(null, new HidValueArrayInputEventArgs { MainUsagePage = 0x0C, UsageInfo = volume, Value = new byte[] { 0x05 } });
 		}
 	}
 }
